@@ -12,8 +12,12 @@ namespace Crypt
             { 
                 // The frame coordinates go up to column 55 and row 20, so they need a window of at
                 // least this size.
-                Console.SetWindowSize(75,30);
-                Console.SetBufferSize(75,30);
+                // Only Windows can size the console; elsewhere the terminal keeps its own size.
+                if (OperatingSystem.IsWindows())
+                {
+                    Console.SetWindowSize(75,30);
+                    Console.SetBufferSize(75,30);
+                }
 
                 //Sets the Horizontal Bar
                 for (int a = 15; a < 55; a++)
