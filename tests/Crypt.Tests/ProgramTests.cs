@@ -15,7 +15,8 @@ namespace Crypt.Tests
         {
             Tmux("new-session", "-d", "-s", session, "-x", "80", "-y", "30",
                 Path.Combine(AppContext.BaseDirectory, "Crypt"));
-            WaitFor("Welcome to Biont Cipher");
+            try { WaitFor("Welcome to Biont Cipher"); }
+            catch { Dispose(); throw; }
         }
 
         public void Keys(params string[] keys) => Tmux(["send-keys", "-t", session, .. keys]);
