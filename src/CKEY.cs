@@ -199,17 +199,15 @@ class CKEY
     {
         if ((key.GetLength(0) == 128) || (key.GetLength(0) == 192) || (key.GetLength(0) == 320) || (key.GetLength(0) == 576))
         {
-            keylength = (Int16)key.GetLength(0);
-            keybody = key;
             validKL_tab = new byte[256];
 
-            for (Int16 i = 0; i < (keylength / 64); i++)
+            for (Int16 i = 0; i < (key.GetLength(0) / 64); i++)
             {
                 clr_KLtab(); 
                 
                 for (byte j = 0; j < 7; j++)
                 {
-                    temp = to_dec(keybody, 8, (Int16)(i * 64 + j * 8));
+                    temp = to_dec(key, 8, (Int16)(i * 64 + j * 8));
 
                     if (validKL_tab[temp] == 1)
                         return false;
@@ -217,6 +215,9 @@ class CKEY
                     update_KLtab(temp);
                 }
             }
+
+            keylength = (Int16)key.GetLength(0);
+            keybody = key;
         }
         else
             return false;

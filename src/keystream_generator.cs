@@ -41,6 +41,7 @@ class keystream_generator
 
     public bool step()
     {
+        counter = (short)((counter + 1) % 4);
         switch (lfsr17.step())
         {
             case 0:
@@ -353,6 +354,9 @@ class keystream_generator
         {
             rejestr[i] = (ushort)(konwersja[i] % 5);
         }
+
+        if (rejestr.Take(17).All(r => r == 0))
+            return false;
 
         lfsr17.initialize(17, lfsr17c2, lfsr17c1, rejestr);
         counter = 0;

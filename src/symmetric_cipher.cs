@@ -457,7 +457,7 @@ internal class symmetric_cipher
 			if(current_config.operation_mode!=8)
 				current_config.output_stream.Write(output);
 		}
-		if(current_config.operation_mode==8)
+		if(current_config.operation_mode==8&&output!=null)
 		{
 			buffer=new byte[(int)(Math.Ceiling(size*2/8.0))];
 			for(int i=0;i<output.GetLength(0);i++)
