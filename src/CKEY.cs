@@ -69,14 +69,10 @@ class CKEY
 
     private static byte CSrandom()
     {
-        RNGCryptoServiceProvider randgen = null;
-        byte[] tempbuf = null;
+        RNGCryptoServiceProvider randgen = new RNGCryptoServiceProvider();
+        byte[] tempbuf = new byte[1];
 
-        randgen = new RNGCryptoServiceProvider();
-        tempbuf = new byte[1];
         randgen.GetBytes(tempbuf);
-
-
 
         return tempbuf[0];
     }
@@ -85,11 +81,10 @@ class CKEY
     {
         to_bin(temp, keybody, 8, (Int16)(keynum * 64 + 56));
 
-        byte temp2 = 0;
         byte temp3 = 0;
         byte temp4;
 
-        temp2 = to_dec(keybody, 7, (Int16)(keynum * 64 + 56));
+        byte temp2 = to_dec(keybody, 7, (Int16)(keynum * 64 + 56));
         
         is_Sbox_inv[keynum] = keybody[keynum * 64 + 63];
 

@@ -36,9 +36,8 @@ class CSBOX
     /// </summary>
     private Byte gen_lastKL(Int16 c)
     {
-        Byte g; Byte b;
-        g = 0;
-        b = 0;
+        Byte g = 0;
+        Byte b = 0;
         // Bit 63 of the slice is not part of any mask; it only picks the inverse table.
         is_Sbox_inv[c] = keybody[c * 64 + 63];
         while (b <= to_dec(keybody, 7, Convert.ToInt16(c * 64 + 56)))
@@ -104,15 +103,8 @@ class CSBOX
         Int16 h, b, k, x;
         bool c;
 
-        bool[] b1 = null;
-        Byte b2;
+        bool[] b1 = new bool[8];
         Int16 hh;
-
-        bool[,] dbl = null;
-
-        b1 = new bool[8];
-
-        dbl = new bool[8,256];
 
 
         for (h = 0; h < sboxnbr; h++)
@@ -136,8 +128,7 @@ class CSBOX
                     // output of 0x63, bits 0 and 1 are both 1, so the parity is 0.
                     for (k = 0; k < 8; k++)
                     {
-                        b2 = (byte)((c ^ (b1[k] && baseFunctions[hh, k, b]))==true?1:0);
-                        c = b2 == 1 ;
+                        c ^= b1[k] && baseFunctions[hh, k, b];
 
                     }
 

@@ -57,8 +57,7 @@ class LFSR
 
     public bool[] step(int length)
     {
-        bool[] result = null;
-        result = new bool[length];
+        bool[] result = new bool[length];
 
         for (int i = 0; i < length; i++)
         {
@@ -92,9 +91,7 @@ class LFSR
 
     public bool[] GetMemory()
     {
-        bool[] results = null;
-
-        results = new bool[length];
+        bool[] results = new bool[length];
 
         for (int i = 0; i < length; i++)
         {

@@ -65,8 +65,7 @@ class LFSR_INT
 
     public ushort[] step(int length)
     {
-        ushort[] result = null;
-        result = new ushort[length];
+        ushort[] result = new ushort[length];
 
         for (int i = 0; i < length; i++)
         {
@@ -94,9 +93,7 @@ class LFSR_INT
 
     public ushort[] GetMemory()
     {
-        ushort[] results = null;
-
-        results = new ushort[length];
+        ushort[] results = new ushort[length];
 
         for (int i = 0; i < length; i++)
         {

@@ -11,9 +11,7 @@ class MathOperations
 
     public static bool[] to_bin(char num)
     {
-        bool[] numar = null;
-
-        numar = new bool[8];
+        bool[] numar = new bool[8];
 
         for (short i = 0; i < 8; i++)
         {
@@ -38,9 +36,7 @@ class MathOperations
 
     public static bool[] array_to_bin(byte[] num)
     {
-        bool[] result;
-
-        result = new bool[num.GetLength(0) * 8];
+        bool[] result = new bool[num.GetLength(0) * 8];
 
         for (int i = 0; i < num.GetLength(0); i++)
         {
@@ -72,12 +68,9 @@ class MathOperations
          * makes first statement in for non existent
          */
 
-        byte[] result = null;
-        byte temp;
+        byte[] result = new byte[(int)Math.Ceiling(((float)num.GetLength(0)) / 8)];
+        byte temp = 0;
 
-        result = new byte[(int)Math.Ceiling(((float)num.GetLength(0)) / 8)];
-
-        temp = 0;
         for (int i = 0; i < num.GetLength(0); i++)
         {
             if (((i % 8) == 0) && (i != 0))
@@ -106,10 +99,8 @@ class MathOperations
 
     public static byte[] filter_byte(byte[] input, uint size)
     {
-        byte[] results = null;
+        byte[] results = new byte[size];
         uint i;
-
-        results = new byte[size];
 
         /* Simple copy of data
          */
@@ -128,10 +119,8 @@ class MathOperations
 
     public static bool[] filter_bit(bool[] input, uint size)
     {
-        bool[] results = null;
+        bool[] results = new bool[size];
         uint i;
-
-        results = new bool[size];
 
         /* Simple copy of data
          */
@@ -150,9 +139,7 @@ class MathOperations
     public static byte[] shift_byte(byte[] input, byte[] reg, uint shift)
     {
         uint i, j;
-        byte[] results = null;
-
-        results = new byte[input.GetLength(0)];
+        byte[] results = new byte[input.GetLength(0)];
 
         /* Algorithm for shift one position to left
          */
@@ -176,9 +163,7 @@ class MathOperations
     public static bool[] shift_bit(bool[] input, bool[] reg, uint shift)
     {
         uint i, j;
-        bool[] results = null;
-
-        results = new bool[input.GetLength(0)];
+        bool[] results = new bool[input.GetLength(0)];
 
         /* Algorithm for shift one position to left
          */

@@ -5,7 +5,6 @@ class SBox
 
     public SBox(byte[] sbox)
     {
-        this.sbox = null;
         inverted_sbox = new byte[256];
 
         this.sbox = sbox;
@@ -41,9 +40,7 @@ class SBox
 
     public byte[] Substitute(byte[] input, short size)
     {
-        byte[] results = null;
-
-        results = new byte[size];
+        byte[] results = new byte[size];
 
         for (short i = 0; i < size; i++)
         {
@@ -58,9 +55,7 @@ class SBox
 
     public byte[] SubstituteInv(byte[] input, short size)
     {
-        byte[] results = null;
-
-        results = new byte[size];
+        byte[] results = new byte[size];
 
         for (short i = 0; i < size; i++)
         {
@@ -75,9 +70,7 @@ class SBox
 
     public bool[] Permute(bool[] input, short size)
     {
-        bool[] results = null;
-
-        results = new bool[size];
+        bool[] results = new bool[size];
 
         for (short i = 0; i < size; i++)
         {
@@ -92,9 +85,7 @@ class SBox
 
     public bool[] PermuteInv(bool[] input, short size)
     {
-        bool[] results = null;
-
-        results = new bool[size];
+        bool[] results = new bool[size];
 
         for (short i = 0; i < size; i++)
         {

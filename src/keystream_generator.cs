@@ -22,8 +22,7 @@ class keystream_generator
 
     public bool[] step(int length)
     {
-        bool[] result = null;
-        result = new bool[length];
+        bool[] result = new bool[length];
 
         for (int i = 0; i < length; i++)
         {

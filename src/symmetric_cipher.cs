@@ -161,20 +161,15 @@ internal class symmetric_cipher
 		byte[]buffer,tmp1;
 		bool[]tmp2;
 		byte[]output=null;
-		output=null;
 		buffer=null;
 		SBox []sbox;
 		Int16 number_of_sbox;
 		bool[]bin_buff;
-		bool[]bit=null;
+		bool[]bit=new bool[1];
 		bool[]input_bits=null;
 		bool[]tmp_bool=new bool[8];
 		bin_buff=new bool[1];
 		tmp2=null;
-		bit=new bool[1];
-		buffer=null;
-		tmp1=null;
-		tmp=null;
 		Int16 width=0;
 		switch(current_config.operation_mode)
 		{
@@ -234,7 +229,6 @@ internal class symmetric_cipher
 		{
 			if(worker.CancellationPending==true)
 				break;
-			tmp1=null;
 			tmp1=current_config.input_stream.ReadBytes((int)(Math.Ceiling(size/8.0)));
 			width=(Int16)(tmp1.GetLength(0));
 			if(width<(int)(Math.Ceiling(size/8.0)))
@@ -462,16 +456,15 @@ internal class symmetric_cipher
 			buffer=new byte[(int)(Math.Ceiling(size*2/8.0))];
 			for(int i=0;i<output.GetLength(0);i++)
 			{
-				byte value=(output[i]);
-				Int16.TryParse(value.ToString(),out width);
-				if(width/16<10)
-					buffer[i*2] =(byte)((width/16)+48);
+				byte value=output[i];
+				if(value/16<10)
+					buffer[i*2] =(byte)((value/16)+48);
 				else
-					buffer[i*2] =(byte)((width/16)+97-10);
-				if(width%16<10)
-					buffer[i*2+1] =(byte)((width%16)+48);
+					buffer[i*2] =(byte)((value/16)+97-10);
+				if(value%16<10)
+					buffer[i*2+1] =(byte)((value%16)+48);
 				else
-					buffer[i*2+1] =(byte)((width%16)+97-10);
+					buffer[i*2+1] =(byte)((value%16)+97-10);
 			}
 			current_config.output_stream.Write(buffer);
 		}
