@@ -81,25 +81,25 @@ class CKEY
     {
         to_bin(temp, keybody, 8, (Int16)(keynum * 64 + 56));
 
-        byte temp3 = 0;
-        byte temp4;
+        byte unused = 0;
+        byte lastKL;
 
-        byte temp2 = to_dec(keybody, 7, (Int16)(keynum * 64 + 56));
+        byte choice = to_dec(keybody, 7, (Int16)(keynum * 64 + 56));
         
         is_Sbox_inv[keynum] = keybody[keynum * 64 + 63];
 
-        temp4 = 0;
-        while (temp3 <= temp2)
+        lastKL = 0;
+        while (unused <= choice)
         {
-            temp4++;
+            lastKL++;
 
-            if (validKL_tab[temp4] == 0)
+            if (validKL_tab[lastKL] == 0)
             {
-                temp3++;
+                unused++;
             }
         }
 
-        return temp4;
+        return lastKL;
     }
 
     /* Convert from byte to array of booleans

@@ -74,16 +74,16 @@ class CSBOX
     /// </summary>
     static private void separate()
     {
-        for (Int16 SB = 0; SB < 8; SB++)
+        for (Int16 k = 0; k < 8; k++)
         {
-            // Equals 1 << SB, which is 1, 2, 4 … 128 for SB 0..7.
-            Byte outbit = (Byte)((long)Math.Pow(2, SB) & 255);
-            for (Int16 sb = 0; sb < 256; sb++)
+            // Equals 1 << k, which is 1, 2, 4 … 128 for k 0..7.
+            Byte outbit = (Byte)((long)Math.Pow(2, k) & 255);
+            for (Int16 b = 0; b < 256; b++)
             {
-                if ((FwrdSbox[sb] & outbit) == outbit) { baseFunctions[0, SB, sb] = true; }
-                else { baseFunctions[0, SB, sb] = false; }
-                if ((InvSbox[sb] & outbit) == outbit) { baseFunctions[1, SB, sb] = true; }
-                else { baseFunctions[1, SB, sb] = false; }
+                if ((FwrdSbox[b] & outbit) == outbit) { baseFunctions[0, k, b] = true; }
+                else { baseFunctions[0, k, b] = false; }
+                if ((InvSbox[b] & outbit) == outbit) { baseFunctions[1, k, b] = true; }
+                else { baseFunctions[1, k, b] = false; }
 
 
 
@@ -212,12 +212,12 @@ class CSBOX
     }
    
     /// <summary>
-    /// sboxnbr is a count of key bits. It is divided by 64 to get the number of tables, and any
+    /// keylength is a count of key bits. It is divided by 64 to get the number of tables, and any
     /// remainder bits are ignored. keybody must hold at least 64 bits per table.
     /// </summary>
-    public CSBOX(Int16 sboxnbr, bool[] keybody)
+    public CSBOX(Int16 keylength, bool[] keybody)
     {
-        this.sboxnbr = Convert.ToInt16(sboxnbr / 64);
+        this.sboxnbr = Convert.ToInt16(keylength / 64);
         validKL_tab = new Byte[256];
         is_Sbox_inv = new bool[this.sboxnbr];
         usedKLs = new Byte[this.sboxnbr, 8];

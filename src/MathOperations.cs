@@ -11,23 +11,23 @@ class MathOperations
 
     public static bool[] to_bin(char num)
     {
-        bool[] numar = new bool[8];
+        bool[] result = new bool[8];
 
         for (short i = 0; i < 8; i++)
         {
             if ((num % 2) == 1)
             {
                 num = (char)((num - 1) / 2);
-                numar[i] = true;
+                result[i] = true;
             }
             else
             {
                 num = (char)((num) / 2);
-                numar[i] = false;
+                result[i] = false;
             }
         }
 
-        return numar;
+        return result;
     }
 
     /* Function that converts tab of bytes

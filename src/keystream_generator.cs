@@ -345,19 +345,19 @@ class keystream_generator
         lfsr241[3].initialize(241, lfsr241c4, key);
 
 
-        byte[] konwersja = MathOperations.bin_to_array(key);
+        byte[] keybytes = MathOperations.bin_to_array(key);
 
-        ushort[] rejestr = new ushort[konwersja.GetLength(0)];
+        ushort[] firststates = new ushort[keybytes.GetLength(0)];
 
-        for (int i = 0; i < konwersja.GetLength(0); i++)
+        for (int i = 0; i < keybytes.GetLength(0); i++)
         {
-            rejestr[i] = (ushort)(konwersja[i] % 5);
+            firststates[i] = (ushort)(keybytes[i] % 5);
         }
 
-        if (rejestr.Take(17).All(r => r == 0))
+        if (firststates.Take(17).All(r => r == 0))
             return false;
 
-        lfsr17.initialize(17, lfsr17c2, lfsr17c1, rejestr);
+        lfsr17.initialize(17, lfsr17c2, lfsr17c1, firststates);
         counter = 0;
 
         return true;

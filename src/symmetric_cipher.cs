@@ -157,9 +157,9 @@ internal class symmetric_cipher
 	public void Execute()
 	{
 		UInt32 size=0;
-		bool[]tmp =null;
-		byte[]buffer,tmp1;
-		bool[]tmp2;
+		bool[]feedback_bits =null;
+		byte[]buffer,input_block;
+		bool[]block_bits;
 		byte[]output=null;
 		buffer=null;
 		SBox []sbox;
@@ -167,9 +167,9 @@ internal class symmetric_cipher
 		bool[]bin_buff;
 		bool[]bit=new bool[1];
 		bool[]input_bits=null;
-		bool[]tmp_bool=new bool[8];
+		bool[]output_bits=new bool[8];
 		bin_buff=new bool[1];
-		tmp2=null;
+		block_bits=null;
 		Int16 width=0;
 		switch(current_config.operation_mode)
 		{
@@ -219,24 +219,24 @@ internal class symmetric_cipher
 			sbox[i]=new SBox();
 			sbox[i].Construct(sbox_row);
 		}
-		byte [] tab=new byte[32];
+		byte [] feedback=new byte[32];
 		for(int i=0;i<32;i++)
 		{
-			tab[i]=(byte)(i);
+			feedback[i]=(byte)(i);
 		}
-		tmp=MathOperations.array_to_bin(tab);
+		feedback_bits=MathOperations.array_to_bin(feedback);
 		while(current_config.input_stream.BaseStream.Position!=current_config.input_stream.BaseStream.Length)
 		{
 			if(worker.CancellationPending==true)
 				break;
-			tmp1=current_config.input_stream.ReadBytes((int)(Math.Ceiling(size/8.0)));
-			width=(Int16)(tmp1.GetLength(0));
+			input_block=current_config.input_stream.ReadBytes((int)(Math.Ceiling(size/8.0)));
+			width=(Int16)(input_block.GetLength(0));
 			if(width<(int)(Math.Ceiling(size/8.0)))
 			{
-				Array.Resize<byte>(ref tmp1,(int)(Math.Ceiling(size/8.0)));
+				Array.Resize<byte>(ref input_block,(int)(Math.Ceiling(size/8.0)));
 				for(int i=(int)width;i<(int)(Math.Ceiling(size/8.0));i++)
 				{
-					tmp1[i]=0x00;
+					input_block[i]=0x00;
 				}
 			}
 			switch(current_config.operation_mode)
@@ -244,12 +244,12 @@ internal class symmetric_cipher
 			case 0:
 				if(current_config.encrypt==true)
 				{					
-					output=ProcessBlock(tmp1,sbox,number_of_sbox,true);
+					output=ProcessBlock(input_block,sbox,number_of_sbox,true);
 				}
 					
 				else
 				{
-					output=ProcessBlock(tmp1,sbox,number_of_sbox,false);
+					output=ProcessBlock(input_block,sbox,number_of_sbox,false);
 				}
 				break;
 
@@ -258,59 +258,59 @@ internal class symmetric_cipher
 				{
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						buffer[i]=(byte)(((Byte)tab[i])^((Byte)tmp1[i]));
+						buffer[i]=(byte)(((Byte)feedback[i])^((Byte)input_block[i]));
 					}
 					output=ProcessBlock(buffer,sbox,number_of_sbox,true);
-					tab=output;
+					feedback=output;
 
 				}
 				else
 				{
-					output=ProcessBlock(tmp1,sbox,number_of_sbox,false);
+					output=ProcessBlock(input_block,sbox,number_of_sbox,false);
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)tab[i])^((Byte)output[i]));
+						output[i]=(byte)(((Byte)feedback[i])^((Byte)output[i]));
 					}
-					tab=tmp1;
+					feedback=input_block;
 				}
 				break;
 
 			case 2 :
 				if(current_config.encrypt==true)
 				{
-					output=ProcessBlock(tab,sbox,number_of_sbox,true);
+					output=ProcessBlock(feedback,sbox,number_of_sbox,true);
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)tmp1[i]));
+						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
 					}
-					tab=output;
+					feedback=output;
 				}
 				else
 				{
-					output=ProcessBlock(tab,sbox,number_of_sbox,true);
+					output=ProcessBlock(feedback,sbox,number_of_sbox,true);
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)tmp1[i]));
+						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
 					}
-					tab=tmp1;
+					feedback=input_block;
 				}
 				break;
 			case 3 :
-				input_bits=MathOperations.array_to_bin(tmp1);
+				input_bits=MathOperations.array_to_bin(input_block);
 				for(int i=0;i<8;i++)
 				{
 					bit[0]=input_bits[i];
 					if(current_config.encrypt==true)
 					{
-						if(tmp2!=null)
-							tmp2=MathOperations.shift_bit(tmp,bin_buff,(uint)(Math.Ceiling(size/8.0)));
+						if(block_bits!=null)
+							block_bits=MathOperations.shift_bit(feedback_bits,bin_buff,(uint)(Math.Ceiling(size/8.0)));
 						else
-							tmp2=tmp;
-						buffer=MathOperations.bin_to_array(tmp2);
+							block_bits=feedback_bits;
+						buffer=MathOperations.bin_to_array(block_bits);
 						buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
-						tmp2=MathOperations.array_to_bin(buffer);
-						tmp=tmp2;
-						bin_buff=MathOperations.filter_bit(tmp2,(uint)(Math.Ceiling(size/8.0)));
+						block_bits=MathOperations.array_to_bin(buffer);
+						feedback_bits=block_bits;
+						bin_buff=MathOperations.filter_bit(block_bits,(uint)(Math.Ceiling(size/8.0)));
 						for(int j=0;j<(int)(Math.Ceiling(size/8.0));j++)
 						{
 							bin_buff[j]=bin_buff[j]^bit[j];
@@ -319,73 +319,73 @@ internal class symmetric_cipher
 					else
 					{
 						
-						tmp2=tmp;
-						buffer=MathOperations.bin_to_array(tmp2);
+						block_bits=feedback_bits;
+						buffer=MathOperations.bin_to_array(block_bits);
 						buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
-						tmp2=MathOperations.array_to_bin(buffer);
-						tmp=MathOperations.shift_bit(tmp2,bit,(uint)(Math.Ceiling(size/8.0)));
-						bin_buff=MathOperations.filter_bit(tmp2,(uint)(Math.Ceiling(size/8.0)));
+						block_bits=MathOperations.array_to_bin(buffer);
+						feedback_bits=MathOperations.shift_bit(block_bits,bit,(uint)(Math.Ceiling(size/8.0)));
+						bin_buff=MathOperations.filter_bit(block_bits,(uint)(Math.Ceiling(size/8.0)));
 						for(int j=0;j<(int)(Math.Ceiling(size/8.0));j++)
 						{
 							bin_buff[j]=bin_buff[j]^bit[j];
 						}
 					}
-					tmp_bool[i]=bin_buff[0];					
+					output_bits[i]=bin_buff[0];					
 				}
-				output=MathOperations.bin_to_array(tmp_bool);
+				output=MathOperations.bin_to_array(output_bits);
 				break;
  			case 4 :
 				if(current_config.encrypt==true)
 				{
 					if(buffer!=null)
-						buffer=MathOperations.shift_byte(tab,output,(uint)(Math.Ceiling(size/8.0)));
+						buffer=MathOperations.shift_byte(feedback,output,(uint)(Math.Ceiling(size/8.0)));
 					else
-						buffer=tab;
-					tab=buffer;
+						buffer=feedback;
+					feedback=buffer;
 					buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)tmp1[i]));
+						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
 					}
 				}
 				else
 				{
-					buffer=tab;
-					tab=MathOperations.shift_byte(buffer,tmp1,(uint)(Math.Ceiling(size/8.0)));
+					buffer=feedback;
+					feedback=MathOperations.shift_byte(buffer,input_block,(uint)(Math.Ceiling(size/8.0)));
 					buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)tmp1[i]));
+						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
 					}
 				}
 				break; 	
 
 			case 5:
-				buffer=ProcessBlock(tab,sbox,number_of_sbox,true);
-				tab=buffer;
+				buffer=ProcessBlock(feedback,sbox,number_of_sbox,true);
+				feedback=buffer;
 				for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 				{
-					output[i]=(byte)(((Byte)buffer[i])^((Byte)tmp1[i]));
+					output[i]=(byte)(((Byte)buffer[i])^((Byte)input_block[i]));
 				}
 				break;
 			case 6:
-				input_bits=MathOperations.array_to_bin(tmp1);
+				input_bits=MathOperations.array_to_bin(input_block);
 				for(int i=0;i<8;i++)
 				{
 					bit[0]=input_bits[i];
 					if(current_config.encrypt==true)
 					{
-						if(tmp2!=null)
-							tmp2=MathOperations.shift_bit(tmp,bin_buff,(uint)(Math.Ceiling(size/8.0)));
+						if(block_bits!=null)
+							block_bits=MathOperations.shift_bit(feedback_bits,bin_buff,(uint)(Math.Ceiling(size/8.0)));
 						else
-							tmp2=tmp;
-						tmp=tmp2;
-						buffer=MathOperations.bin_to_array(tmp2);
+							block_bits=feedback_bits;
+						feedback_bits=block_bits;
+						buffer=MathOperations.bin_to_array(block_bits);
 						buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
-						tmp2=MathOperations.array_to_bin(buffer);
-						bin_buff=MathOperations.filter_bit(tmp2,(uint)(Math.Ceiling(size/8.0)));
+						block_bits=MathOperations.array_to_bin(buffer);
+						bin_buff=MathOperations.filter_bit(block_bits,(uint)(Math.Ceiling(size/8.0)));
 						for(int j=0;j<(int)(Math.Ceiling(size/8.0));j++)
 						{
 							bin_buff[j]=bin_buff[j]^bit[j];
@@ -394,45 +394,45 @@ internal class symmetric_cipher
 					else
 					{
 						
-						tmp2=tmp;
-						tmp=MathOperations.shift_bit(tmp2,bit,(uint)(Math.Ceiling(size/8.0)));
-						buffer=MathOperations.bin_to_array(tmp2);
+						block_bits=feedback_bits;
+						feedback_bits=MathOperations.shift_bit(block_bits,bit,(uint)(Math.Ceiling(size/8.0)));
+						buffer=MathOperations.bin_to_array(block_bits);
 						buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
-						tmp2=MathOperations.array_to_bin(buffer);
-						bin_buff=MathOperations.filter_bit(tmp2,(uint)(Math.Ceiling(size/8.0)));
+						block_bits=MathOperations.array_to_bin(buffer);
+						bin_buff=MathOperations.filter_bit(block_bits,(uint)(Math.Ceiling(size/8.0)));
 						for(int j=0;j<(int)(Math.Ceiling(size/8.0));j++)
 						{
 							bin_buff[j]=bin_buff[j]^bit[j];
 						}
 					}
-					tmp_bool[i]=bin_buff[0];					
+					output_bits[i]=bin_buff[0];					
 				}
-				output=MathOperations.bin_to_array(tmp_bool);
+				output=MathOperations.bin_to_array(output_bits);
 				break;
  			case 7 :
 				if(current_config.encrypt==true)
 				{
 					if(buffer!=null)
-						buffer=MathOperations.shift_byte(tab,output,(uint)(Math.Ceiling(size/8.0)));
+						buffer=MathOperations.shift_byte(feedback,output,(uint)(Math.Ceiling(size/8.0)));
 					else
-						buffer=tab;
+						buffer=feedback;
 					buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
-					tab=buffer;
+					feedback=buffer;
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)tmp1[i]));
+						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
 					}
 				}
 				else
 				{
-					buffer=tab;
+					buffer=feedback;
 					buffer=ProcessBlock(buffer,sbox,number_of_sbox,true);
-					tab=MathOperations.shift_byte(buffer,tmp1,(uint)(Math.Ceiling(size/8.0)));
+					feedback=MathOperations.shift_byte(buffer,input_block,(uint)(Math.Ceiling(size/8.0)));
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)tmp1[i]));
+						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
 					}
 				}
 				break;
@@ -440,10 +440,10 @@ internal class symmetric_cipher
 			case 8:
 				for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 				{
-					buffer[i]=(byte)(((Byte)tab[i])^((Byte)tmp1[i]));
+					buffer[i]=(byte)(((Byte)feedback[i])^((Byte)input_block[i]));
 				}
 				output=ProcessBlock(buffer,sbox,number_of_sbox,true);
-				tab=output;
+				feedback=output;
 				break;
 			}
 			worker.ReportProgress((int)(((current_config.input_stream.BaseStream.Position*100)/current_config.input_stream.BaseStream.Length)));

@@ -420,7 +420,7 @@ namespace Crypt
             // Columns 18 to 52 hold the 35 characters the screen promises. Column 53 means the
             // line is full, and no further character is accepted.
             int input = 18;
-            int errorcount = 0;
+            int accepted = 0;
 
             while(key.Equals(".") == false)
             {
@@ -434,7 +434,7 @@ namespace Crypt
                 {
                     // This resets for each table entry, so it ends as 1 only when a character was
                     // accepted. Otherwise the echoed key is blanked after the loop.
-                    errorcount = 0;
+                    accepted = 0;
 
                     // A space is let through even though it is not in the table. Slot 0 never
                     // matches because ReadKey always yields a one-character string.
@@ -454,7 +454,7 @@ namespace Crypt
                             input++;
                             // After a break, this keeps the echo and its output cell from being
                             // erased below.
-                            errorcount = 1; 
+                            accepted = 1; 
                             break;
                         }
                         else //Error Prevention in 35 slot
@@ -478,7 +478,7 @@ namespace Crypt
 
                 // This erases the echo of a rejected key so the typed line only shows accepted
                 // characters.
-                if(errorcount == 0)
+                if(accepted == 0)
                 {
                     Console.SetCursorPosition(input,12);Console.WriteLine(" ");
                     Console.SetCursorPosition(input,16);Console.WriteLine(" ");
@@ -503,7 +503,7 @@ namespace Crypt
 
             String key = "";
             int input = 18;
-            int errorcount = 0;
+            int accepted = 0;
 
 
             while(key.Equals(".") == false)
@@ -514,7 +514,7 @@ namespace Crypt
 
                 for(int i = 0; i <63;i++)
                 {
-                    errorcount = 0;
+                    accepted = 0;
                     
                     if(key.Equals(data(i)) || key.Equals(" ")) //"limited is 53. If one character is 53 slot is full"
                     {
@@ -530,7 +530,7 @@ namespace Crypt
                             Console.WriteLine(key);
                             //**Decryption Step**//
                             input++;
-                            errorcount = 1; 
+                            accepted = 1; 
                             break;
                         }
                         else //Error Prevention in 35 slot
@@ -549,7 +549,7 @@ namespace Crypt
                     } 
                 }
 
-                if(errorcount == 0)
+                if(accepted == 0)
                 {
                     Console.SetCursorPosition(input,12);Console.WriteLine(" ");
                     Console.SetCursorPosition(input,16);Console.WriteLine(" ");
