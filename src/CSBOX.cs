@@ -77,7 +77,7 @@ class CSBOX
         for (Int16 k = 0; k < 8; k++)
         {
             // Equals 1 << k, which is 1, 2, 4 … 128 for k 0..7.
-            Byte outbit = (Byte)((long)Math.Pow(2, k) & 255);
+            Byte outbit = (Byte)Math.Pow(2, k);
             for (Int16 b = 0; b < 256; b++)
             {
                 if ((FwrdSbox[b] & outbit) == outbit) { baseFunctions[0, k, b] = true; }
@@ -133,7 +133,7 @@ class CSBOX
                     }
 
                     // Places the parity in bit x of the output byte.
-                    createdSboxs[h, b] += (byte)(Convert.ToByte(c == true?1:0) * (byte)((long)Math.Pow(2, x) & 255));
+                    createdSboxs[h, b] += (byte)((c ? 1 : 0) * Math.Pow(2, x));
                 }
 
 
@@ -174,7 +174,7 @@ class CSBOX
         Int16 h;
         Byte dec = 0;
 
-        for (h = 0; h < n; h++) { dec += (byte)((bin[h+begin]==true?1:0) * ((long)Math.Pow(2, h) & 255)); }
+        for (h = 0; h < n; h++) { dec += (byte)((bin[h+begin] ? 1 : 0) * Math.Pow(2, h)); }
 
 
         return dec;

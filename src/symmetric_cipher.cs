@@ -234,7 +234,7 @@ internal class symmetric_cipher
 			if(width<(int)(Math.Ceiling(size/8.0)))
 			{
 				Array.Resize<byte>(ref input_block,(int)(Math.Ceiling(size/8.0)));
-				for(int i=(int)width;i<(int)(Math.Ceiling(size/8.0));i++)
+				for(int i=width;i<(int)(Math.Ceiling(size/8.0));i++)
 				{
 					input_block[i]=0x00;
 				}
@@ -258,7 +258,7 @@ internal class symmetric_cipher
 				{
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						buffer[i]=(byte)(((Byte)feedback[i])^((Byte)input_block[i]));
+						buffer[i]=(byte)(feedback[i]^input_block[i]);
 					}
 					output=ProcessBlock(buffer,sbox,number_of_sbox,true);
 					feedback=output;
@@ -269,7 +269,7 @@ internal class symmetric_cipher
 					output=ProcessBlock(input_block,sbox,number_of_sbox,false);
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)feedback[i])^((Byte)output[i]));
+						output[i]=(byte)(feedback[i]^output[i]);
 					}
 					feedback=input_block;
 				}
@@ -281,7 +281,7 @@ internal class symmetric_cipher
 					output=ProcessBlock(feedback,sbox,number_of_sbox,true);
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
+						output[i]=(byte)(output[i]^input_block[i]);
 					}
 					feedback=output;
 				}
@@ -290,7 +290,7 @@ internal class symmetric_cipher
 					output=ProcessBlock(feedback,sbox,number_of_sbox,true);
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
+						output[i]=(byte)(output[i]^input_block[i]);
 					}
 					feedback=input_block;
 				}
@@ -346,7 +346,7 @@ internal class symmetric_cipher
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
+						output[i]=(byte)(output[i]^input_block[i]);
 					}
 				}
 				else
@@ -357,7 +357,7 @@ internal class symmetric_cipher
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
+						output[i]=(byte)(output[i]^input_block[i]);
 					}
 				}
 				break; 	
@@ -367,7 +367,7 @@ internal class symmetric_cipher
 				feedback=buffer;
 				for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 				{
-					output[i]=(byte)(((Byte)buffer[i])^((Byte)input_block[i]));
+					output[i]=(byte)(buffer[i]^input_block[i]);
 				}
 				break;
 			case 6:
@@ -421,7 +421,7 @@ internal class symmetric_cipher
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
+						output[i]=(byte)(output[i]^input_block[i]);
 					}
 				}
 				else
@@ -432,7 +432,7 @@ internal class symmetric_cipher
 					output=MathOperations.filter_byte(buffer,(uint)(Math.Ceiling(size/8.0)));
 					for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 					{
-						output[i]=(byte)(((Byte)output[i])^((Byte)input_block[i]));
+						output[i]=(byte)(output[i]^input_block[i]);
 					}
 				}
 				break;
@@ -440,7 +440,7 @@ internal class symmetric_cipher
 			case 8:
 				for(int i=0;i<(int)(Math.Ceiling(size/8.0));i++)
 				{
-					buffer[i]=(byte)(((Byte)feedback[i])^((Byte)input_block[i]));
+					buffer[i]=(byte)(feedback[i]^input_block[i]);
 				}
 				output=ProcessBlock(buffer,sbox,number_of_sbox,true);
 				feedback=output;

@@ -241,44 +241,44 @@ namespace Crypt
             int remainder = 0;
 
             //***alphabet rotation 13*** 
-            for(int i = (int)'a';i<(int)'z' + 1;i++)
+            for(int i = 'a';i<'z' + 1;i++)
             {
                 if(((char)i).ToString().Equals(input))
                 {
                     access = i + 13;
-                    if(access > (int)'z')
+                    if(access > 'z')
                     {
-                            remainder = access - ((int)'z' + 1);
-                            access = (int)'a' + remainder;
+                            remainder = access - ('z' + 1);
+                            access = 'a' + remainder;
                     }
                 }
             }
 
             //*** Upper Case Rotation 13 ***
-            for (int i = (int)'A';i<(int)'Z' + 1;i++)
+            for (int i = 'A';i<'Z' + 1;i++)
             {
                 if(((char)i).ToString().Equals(input))
                 {
                     access = i + 13;
-                    if(access > (int)'Z')
+                    if(access > 'Z')
                     {
-                            remainder = access - ((int)'Z'+1);
-                            access = (int)'A' + remainder;
+                            remainder = access - ('Z'+1);
+                            access = 'A' + remainder;
                     }
                 }
             }
 
             //*** Number Rotation random Key chose 5
-            for (int i = (int)'0';i<(int)'9'+1;i++)
+            for (int i = '0';i<'9'+1;i++)
             {
                 if(((char)i).ToString().Equals(input))
                 {
                     
                     access = i + 5;
-                    if(access > (int)'9')
+                    if(access > '9')
                     {
-                        remainder = access - ((int)'9'+1);
-                        access = (int)'0' + remainder;
+                        remainder = access - ('9'+1);
+                        access = '0' + remainder;
                     }
                 }
             }
